@@ -5,7 +5,6 @@ using Windows.Management.Deployment;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Runtime.ConstrainedExecution;
 using System.Threading.Tasks;
 
 namespace OMENCC_InstallationBooster
