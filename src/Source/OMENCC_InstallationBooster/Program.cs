@@ -42,7 +42,7 @@ namespace OMENCC_InstallationBooster
 
                     if (appListEntries.Length > 0)
                     {
-                        // Create a flag file to disable the splash popup on acquering the UI focus
+                        // Create a flag file to disable the splash popup on acquiring the UI focus
                         if (Directory.Exists(@"C:\system.sav\flags"))
                         {
                             File.Create(@"C:\system.sav\flags\OMCC_NO_UI.flg");
